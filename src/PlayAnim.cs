@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class PlayAnim : MonoBehaviour {
+
+
+	void Start(){
+        // Clears a zero timeScale carried over from a paused scene.
+        Time.timeScale = 1;
+    }
+}
