@@ -115,6 +115,18 @@ public class ProgressTests : SceneTest
         Assert.False(PlayerPrefs.HasKey("LevelNew") || PlayerPrefs.HasKey("MusicVolume"));
     }
 
+    /// <summary>One frame with the exit in place: the fader gets FadeOut and "Level" holds savedLevel;
+    /// then leaving, as the fade's end or the menu button would, loads the scene.</summary>
+    void AssertExit(int savedLevel, System.Action leave, string scene)
+    {
+        Engine.Step();
+        Assert.Contains("Fader animator: FadeOut", Reports());
+        Assert.Equal(savedLevel, PlayerPrefs.GetInt("Level"));
+        leave();
+        Engine.Step();
+        Assert.Equal(scene, ActiveScene);
+    }
+
     [Fact]
     public void LevelExitsFadeSaveTheLevelAndLoadTheNext()
     {
@@ -122,39 +134,20 @@ public class ProgressTests : SceneTest
         CF2Input.held.Add("Use");
         var end = Body("Exit", trigger: true).AddComponent<EndUnlockLevel>();
         (end.releasedLevel, end.nextLevel, end.animator) = (3, "level3", PlayerAndFader());
-        Engine.Step();
-        Assert.Contains("Fader animator: FadeOut", Reports());
-        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
-        end.OnFadeComplete();
-        Engine.Step();
-        Assert.Equal("level3", ActiveScene);
+        AssertExit(3, end.OnFadeComplete, "level3");
 
         CF2Input.held.Clear();
         var enter = Body("Exit", trigger: true).AddComponent<EnterUnlockLevel>();
-        (enter.releasedLevel, enter.nextLevel, enter.animator) = (4, "level4", PlayerAndFader());
-        Engine.Step();
-        Assert.Contains("Fader animator: FadeOut", Reports());
-        Assert.Equal(4, PlayerPrefs.GetInt("Level"));
-        enter.ButtonMenu();
-        Engine.Step();
-        Assert.Equal("MenuLevel", ActiveScene);
+        (enter.releasedLevel, enter.animator) = (4, PlayerAndFader());
+        AssertExit(4, enter.ButtonMenu, "MenuLevel");
 
         var auto = new GameObject("Exit").AddComponent<EndAutoUnlockLevel>();
         (auto.releasedLevel, auto.nextLevel, auto.animator) = (5, "level5", PlayerAndFader());
-        Engine.Step();
-        Assert.Contains("Fader animator: FadeOut", Reports());
-        Assert.Equal(5, PlayerPrefs.GetInt("Level"));
-        auto.OnFadeComplete();
-        Engine.Step();
-        Assert.Equal("level5", ActiveScene);
+        AssertExit(5, auto.OnFadeComplete, "level5");
 
         CF2Input.held.Add("Use");
         var plain = Body("Exit", trigger: true).AddComponent<EndUnlockLevelNew>();
         (plain.nextLevel, plain.animator) = ("level6", PlayerAndFader());
-        Engine.Step();
-        Assert.Contains("Fader animator: FadeOut", Reports());
-        plain.OnFadeComplete();
-        Engine.Step();
-        Assert.Equal((5, "level6"), (PlayerPrefs.GetInt("Level"), ActiveScene));
+        AssertExit(5, plain.OnFadeComplete, "level6");
     }
 }
