@@ -29,6 +29,8 @@ namespace UnityEngine
             Time.timeScale = 1;
             AudioListener.volume = 1;
             PlayerPrefs.DeleteAll();
+            GUI.drawn.Clear();
+            GUI.click = null;
             Physics.touching.Clear();
             ControlFreak2.CF2Input.Reset();
         }
