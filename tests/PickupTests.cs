@@ -77,14 +77,23 @@ public class PickupTests : SceneTest
         Assert.Equal("Sound done", Reports().Trim());
     }
 
+    const string switches = "+ObjTrigger +ObjTrigger1 -ObjTrigger2 -ObjTrigger3 +ObjTrigger4";
+
+    /// <summary>The page counter: a Text with PageMission, its five objects wired.</summary>
+    static PageMission PageCount()
+    {
+        var counter = new GameObject("Page count");
+        counter.AddComponent<Text>();
+        var mission = counter.AddComponent<PageMission>();
+        Wire(mission, switches);
+        return mission;
+    }
+
     [Fact]
     public void UseInAZoneCollectsIntoThePageCount()
     {
-        const string switches = "+ObjTrigger +ObjTrigger1 -ObjTrigger2 -ObjTrigger3 +ObjTrigger4";
-        var counter = new GameObject("Page count");
-        var text = counter.AddComponent<Text>();
-        var mission = counter.AddComponent<PageMission>();
-        Wire(mission, switches);
+        var mission = PageCount();
+        var text = mission.GetComponent<Text>();
         var page = Body("Page", "Page", trigger: true).AddComponent<PageCollect>();
         (page.PageSound, page.onDie) = (new AudioClip { name = "page" }, new UnityEvent());
         var teddy = Body("Teddy", trigger: true).AddComponent<TeddyCollect>();
@@ -111,11 +120,7 @@ public class PickupTests : SceneTest
     [Fact]
     public void PageMissionSwitchesOnlyOnceNoPageIsLeft()
     {
-        const string switches = "+ObjTrigger +ObjTrigger1 -ObjTrigger2 -ObjTrigger3 +ObjTrigger4";
-        var counter = new GameObject("Page count");
-        counter.AddComponent<Text>();
-        var mission = counter.AddComponent<PageMission>();
-        Wire(mission, switches);
+        var mission = PageCount();
         var first = new GameObject("Page") { tag = "Page" };
         var second = new GameObject("Page") { tag = "Page" };
         UnityEngine.Object.Destroy(first);
