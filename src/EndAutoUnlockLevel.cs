@@ -26,9 +26,13 @@ public class EndAutoUnlockLevel : MonoBehaviour
         }
     }
 
+    void Start()
+    {
+        StartCoroutine(LoseTime());
+    }
+
     void Update()
     {
-        LoseTime();
         FadeToLevel();
 
         // Keeps "Level" at the highest releasedLevel reached. A lower value leaves it unchanged.

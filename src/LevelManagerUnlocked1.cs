@@ -15,7 +15,7 @@ public class LevelManagerUnlocked1 : MonoBehaviour
     void Start()
     {
         // DeleteAll wipes every saved key, including unlock progress and music volume.
-        if (ControlFreak2.CF2Input.GetKeyDown ( KeyCode.P ))
+        if (ControlFreak2.CF2Input.GetKey ( KeyCode.P ))
         {
             PlayerPrefs.DeleteAll();
         }

@@ -10,8 +10,8 @@ public class NewTriggerKey1 : MonoBehaviour
 
     void OnTriggerStay(Collider other)
     {
-    	// Any collider inside counts, and the zone stays, so this repeats while Use is held.
-    	if(ControlFreak2.CF2Input.GetButton("Use")){
+    	// Only the Player inside counts, and the zone stays, so this repeats while Use is held.
+    	if(ControlFreak2.CF2Input.GetButton("Use") && other.GetComponent<Collider>().tag == "Player"){
                     ObjTrigger.SetActive(true);
                     ObjTrigger1.SetActive(true);
             }

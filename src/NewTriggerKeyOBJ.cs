@@ -7,8 +7,11 @@ public class NewTriggerKeyOBJ : MonoBehaviour
     //Destroys items if the player interact with them
     void OnTriggerEnter(Collider other)
     {
-        // Fires for any entering collider, then the zone removes itself.
-        ObjTrigger.SetActive(true);
-        Destroy(gameObject);
+        // Fires when the Player enters, then the zone removes itself.
+        if(other.GetComponent<Collider>().tag == "Player")
+        {
+            ObjTrigger.SetActive(true);
+            Destroy(gameObject);
+        }
     }
 }

@@ -8,9 +8,12 @@ public class NewTriggerObjective3 : MonoBehaviour
     //Destroys items if the player interact with them
     void OnTriggerEnter(Collider other)
     {
-	            // Any entering collider fires this once; the zone then removes itself.
+        // The Player's entry fires this once; the zone then removes itself.
+        if(other.GetComponent<Collider>().tag == "Player")
+        {
 	            ObjTrigger.SetActive(true);
 				ObjTrigger2.SetActive(true);
 				Destroy(gameObject);
+        }
     }
 }

@@ -8,8 +8,8 @@ public class NewTriggerSoldier : MonoBehaviour
   
     void OnTriggerStay(Collider other)
     {
-		// Any collider inside with Use held makes the swap; the zone stays, so it can repeat.
-		if(ControlFreak2.CF2Input.GetButton("Use")){
+		// The Player inside with Use held makes the swap; the zone stays, so it can repeat.
+		if(ControlFreak2.CF2Input.GetButton("Use") && other.GetComponent<Collider>().tag == "Player"){
 	                    ObjTrigger.SetActive(false);
 	                    ObjTrigger2.SetActive(true);
 		}

@@ -6,12 +6,14 @@ namespace ControlFreak2
 {
     public static class CF2Input
     {
-        /// <summary>Buttons the host holds down, such as "Use".</summary>
+        /// <summary>Buttons and keys the host holds down, such as "Use" or "P".</summary>
         public static readonly HashSet<string> held = new HashSet<string>();
         static readonly Dictionary<KeyCode, int> pressedInFrame = new Dictionary<KeyCode, int>();
         public static Vector3 mousePosition;
 
         public static bool GetButton(string buttonName) => held.Contains(buttonName);
+
+        public static bool GetKey(KeyCode key) => held.Contains(key.ToString());
 
         /// <summary>The host presses a key: GetKeyDown is true for it during the next frame.</summary>
         public static void PressKey(KeyCode key) => pressedInFrame[key] = Engine.frame + 1;

@@ -110,7 +110,7 @@ public class ProgressTests : SceneTest
         PlayerPrefs.SetInt("LevelNew", 4);
         PlayerPrefs.SetFloat("MusicVolume", 0.2f);
         SelectButton<LevelManagerUnlocked1>().Image1 = LockImage(true);
-        CF2Input.PressKey(KeyCode.P);
+        CF2Input.held.Add("P");
         Engine.Step();
         Assert.False(PlayerPrefs.HasKey("LevelNew") || PlayerPrefs.HasKey("MusicVolume"));
     }
