@@ -15,9 +15,6 @@ public class MissionRaycast : MonoBehaviour {
 
     void Awake()
     {
-
-        var objective = GameObject.FindGameObjectsWithTag("Objective");
-
     }
 
 
